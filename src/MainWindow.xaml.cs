@@ -112,40 +112,38 @@ namespace ITCompanyManager
             // separate copy.
             projectTeams = new List<ProjectTeam>();
 
-            // Indexing a missing attribute returns null, so .Value throws before the null check;
-            // the fallback to today only applies if Value itself is null.
-            string dateStr = xmlDocument.DocumentElement.Attributes["date"].Value;
+            // A missing attribute reads as null, so the date falls back to today.
+            string dateStr = xmlDocument.DocumentElement.Attributes["date"]?.Value;
             if (dateStr == null)
                 dateStr = DateTime.Today.ToString("o");
             // Dates are written with the "o" round-trip format, so Parse reads back the same date
             // and time.
             currentDate = DateTime.Parse(dateStr);
 
+            // Created once, so employees read without an id in the same tick get different
+            // suffixes.
+            Random rand = new Random((int)DateTime.Now.ToBinary());
+
             // Expects the first child of the root to be the projects element and each of its
             // children to be a project; whitespace or comment nodes would be read as projects too.
             foreach (XmlNode node in xmlDocument.DocumentElement.ChildNodes[0].ChildNodes)
             {
-                // The same order of checks holds here: the ?? fallbacks only catch a null Value,
-                // not a missing attribute.
-                projectTeams.Add(new ProjectTeam(node.Attributes["name"].Value ?? "MISSING VALUE",
-                                                 node.Attributes["type"].Value ?? "MISSING VALUE",
-                                                 DateTime.Parse(node.Attributes["start"].Value ?? DateTime.Today.ToString("o"))));
+                // A missing attribute reads as null here too, so the ?? fallbacks apply.
+                projectTeams.Add(new ProjectTeam(node.Attributes["name"]?.Value ?? "MISSING VALUE",
+                                                 node.Attributes["type"]?.Value ?? "MISSING VALUE",
+                                                 DateTime.Parse(node.Attributes["start"]?.Value ?? DateTime.Today.ToString("o"))));
 
                 ProjectTeam currentTeam = projectTeams.Last();
 
                 // Each project's first child must be its employees element.
                 foreach (XmlNode employeeNode in node.ChildNodes[0].ChildNodes) //represents a single employee node
                 {
-                    // Seeded from the clock for every employee, so employees read in the same tick
-                    // get the same suffix.
-                    Random rand = new Random((int)DateTime.Now.ToBinary());
-
-                    currentTeam.AddProgrammer(new Programmer(employeeNode.Attributes["id"].Value ?? "MISSING VALUE " + rand.Next().ToString(),
-                                                             employeeNode.Attributes["lastName"].Value ?? "MISSING VALUE",
-                                                             employeeNode.Attributes["firstName"].Value ?? "MISSING VALUE",
-                                                             DateTime.Parse(employeeNode.Attributes["start"].Value ?? DateTime.Today.ToString("o")),
-                                                             DateTime.Parse(employeeNode.Attributes["end"].Value ?? DateTime.Today.ToString("o")),
-                                                             employeeNode.Attributes["task"].Value ?? "MISSING VALUE"));
+                    currentTeam.AddProgrammer(new Programmer(employeeNode.Attributes["id"]?.Value ?? "MISSING VALUE " + rand.Next().ToString(),
+                                                             employeeNode.Attributes["lastName"]?.Value ?? "MISSING VALUE",
+                                                             employeeNode.Attributes["firstName"]?.Value ?? "MISSING VALUE",
+                                                             DateTime.Parse(employeeNode.Attributes["start"]?.Value ?? DateTime.Today.ToString("o")),
+                                                             DateTime.Parse(employeeNode.Attributes["end"]?.Value ?? DateTime.Today.ToString("o")),
+                                                             employeeNode.Attributes["task"]?.Value ?? "MISSING VALUE"));
                 }
             }
         }
