@@ -97,15 +97,14 @@ namespace ITCompanyManager
                                 // A blank picker falls back to the stored date, written with the
                                 // round-trip "o" format so DateTime.Parse reads it back exactly.
                                 String newStart = NullIfEmpty(StartDatePicker.Text) ?? em.StartDate.ToString("o");
-                                DateTime settingStart = DateTime.Parse(newStart);
                                 String newEnd = NullIfEmpty(EndDatePicker.Text) ?? em.EndDate.ToString("o");
                                 // The ID is not copied over by UpdateProgrammer; only names, task
                                 // and dates are.
-                                Employee temp = new Programmer(newID, newLast, newFirst, settingStart,
+                                Programmer temp = new Programmer(newID, newLast, newFirst, DateTime.Parse(newStart),
                                     DateTime.Parse(newEnd),
                                     NullIfEmpty(task) ?? em.Activity);  //new employee created from all the inputs, and compiled
 
-                                p.UpdateProgrammer(EmployeeComboBox.Text, (Programmer)temp);//updated that employee 
+                                p.UpdateProgrammer(EmployeeComboBox.Text, temp);//updated that employee 
 
                                 this.Close();
                                 return;
