@@ -51,12 +51,12 @@ namespace ITCompanyManager
         /// The team always starts with an empty member list and never a null one, so the loops here
         /// need no null check.
         /// </summary>
-        public ProjectTeam(string name, string type, DateTime StartDate)
+        public ProjectTeam(string name, string type, DateTime startDate)
         {
             teamMembers = new List<Programmer>();
             this.name = name;
             this.payType = type;
-            this.startDate = StartDate;
+            this.startDate = startDate;
         }
 
         public void UpdateTeam(String name, String type, DateTime startDate)
