@@ -14,8 +14,8 @@ namespace ITCompanyManager
     public partial class MainWindow : Window
     {
         /// <summary>
-        /// Counts failed load attempts across every call of LoadXML, including its recursive
-        /// retries, and is never reset, so the limit applies once per process.
+        /// Counts load attempts that failed for a missing file, across every call of LoadXML,
+        /// including its recursive retries, and is never reset, so the limit applies once per process.
         /// </summary>
         private static int totalAttempts = 0;
         /// <summary>
@@ -57,6 +57,7 @@ namespace ITCompanyManager
 
             //checks for exceptions like: file doesn't exist
             bool complete = false; //will tell if it is successful writing or reading file
+            bool closing = false; //set once a load error has asked the application to close, so the load is not tried again
             try
             {
                 xmlDocument = new XmlDocument();
@@ -80,12 +81,13 @@ namespace ITCompanyManager
             {
                 MessageBox.Show("Error loading file. Closing application.");
                 Application.Current.Shutdown();
+                closing = true;
             }
-            finally //if file couldn't be created, file is possibly corrupted or path is not correct
+            finally //if file couldn't be created or read back after creating it, path is possibly not correct
             {
-                // Runs after every catch, so a failed load always counts as an attempt, even after
-                // a successful create.
-                if (!complete)
+                // Runs after every catch; a failed load counts as an attempt, even after a
+                // successful create, unless a load error has already asked to close.
+                if (!complete && !closing)
                 {
                     totalAttempts++;
                     if (totalAttempts <= maxAttempts)
@@ -96,7 +98,7 @@ namespace ITCompanyManager
                         Application.Current.Shutdown();
                     }
                 }
-                else
+                else if (complete)
                 {
                     // Reading happens only here, once the document has loaded without an
                     // exception.
@@ -240,7 +242,10 @@ namespace ITCompanyManager
         public void WriteXML(string filename)
         {
             // Rewrites the whole file from projectTeams and currentDate, so changes made only in
-            // memory are saved here and nowhere else.
+            // memory are saved here and nowhere else. If nothing was loaded, the file is left as
+            // it is.
+            if (projectTeams == null)
+                return;
             XmlWriter writer = XmlWriter.Create(filename);
             writer.WriteStartDocument(); //initialize document
             writer.WriteStartElement("ITCompany"); //initial xml file will only consider IT Company
